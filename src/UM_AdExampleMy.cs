@@ -66,7 +66,7 @@ public class UM_AdExampleMy : MonoBehaviour
 
     private void HandleOnRewardedVideoAdClosed()
     {
-        Debug.Log("Interstitial Ad was closed");
+        Debug.Log("Rewarded video Ad was closed");
         GoogleMobileAd.OnRewardedVideoAdClosed -= HandleOnRewardedVideoAdClosed;
         // Audio resumes before the next rewarded video is requested.
         AudioListener.pause = false;
@@ -85,8 +85,7 @@ public class UM_AdExampleMy : MonoBehaviour
 
     private void HandleOnRewarded(string rewardType, int amount)
     {
-        // Adds a fixed 5000 to PlayerMoney, whatever rewardType and amount the callback passes.
-        ObscuredPrefs.SetInt("PlayerMoney", ObscuredPrefs.GetInt("PlayerMoney") + 5000);
+        ObscuredPrefs.SetInt("PlayerMoney", ObscuredPrefs.GetInt("PlayerMoney") + 10000);
         Instantiate(Resources.Load("UIRoot10000"));
         Debug.Log("rewarded 10000 added");
     }
