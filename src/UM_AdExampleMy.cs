@@ -67,7 +67,6 @@ public class UM_AdExampleMy : MonoBehaviour
     private void HandleOnRewardedVideoAdClosed()
     {
         Debug.Log("Rewarded video Ad was closed");
-        GoogleMobileAd.OnRewardedVideoAdClosed -= HandleOnRewardedVideoAdClosed;
         // Audio resumes before the next rewarded video is requested.
         AudioListener.pause = false;
         GoogleMobileAd.LoadRewardedVideo();
@@ -94,7 +93,6 @@ public class UM_AdExampleMy : MonoBehaviour
     private void HandleOnInterstitialClosed()
   {
     Debug.Log ("Interstitial Ad was closed");
-    UM_AdManager.OnInterstitialClosed -= HandleOnInterstitialClosed;
     AudioListener.pause = false;
     UM_AdManager.LoadInterstitialAd();
   }

@@ -55,12 +55,15 @@ public class UM_AdExampleMyTests
     [Fact]
     public void ClosingAnAdResumesAudioAndLoadsTheNext()
     {
-        AudioListener.pause = true;
-        GoogleMobileAd.OnRewardedVideoAdClosed();
-        Assert.False(AudioListener.pause);
-        AudioListener.pause = true;
-        UM_AdManager.OnInterstitialClosed();
-        Assert.False(AudioListener.pause);
+        for (var shown = 0; shown < 2; shown++)
+        {
+            AudioListener.pause = true;
+            GoogleMobileAd.OnRewardedVideoAdClosed();
+            Assert.False(AudioListener.pause);
+            AudioListener.pause = true;
+            UM_AdManager.OnInterstitialClosed();
+            Assert.False(AudioListener.pause);
+        }
         Assert.Null(UM_AdManager.OnInterstitialLoaded ?? GoogleMobileAd.OnRewardedVideoLoaded);
     }
 
