@@ -57,7 +57,7 @@ public class UM_AdExampleMy : MonoBehaviour
 
     private void HandleOnRewardedVideoLoaded()
     {
-        Debug.Log("Rewarded ad content " + "ready");
+        Debug.Log("Rewarded ad content ready");
         // The load handlers detach themselves, so each fires once; the close handler stays
         // attached to resume audio and reload.
         GoogleMobileAd.OnRewardedVideoLoaded -= HandleOnRewardedVideoLoaded;
@@ -110,7 +110,7 @@ public class UM_AdExampleMy : MonoBehaviour
 
   private void HandleOnInterstitialLoaded()
   {
-        Debug.Log("Interstitial ad content " + "ready");
+        Debug.Log("Interstitial ad content ready");
     UM_AdManager.OnInterstitialLoaded -= HandleOnInterstitialLoaded;
     UM_AdManager.OnInterstitialLoadFail -= HandleOnInterstitialLoadFail;
     
