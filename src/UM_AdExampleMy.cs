@@ -28,10 +28,10 @@ public class UM_AdExampleMy : MonoBehaviour
   private void OnEnable()
     {
         // Runs on every enable, so each re-activation requests both ads again after 0.3 seconds.
-        StartCoroutine(LoadR());
+        StartCoroutine(LoadAds());
     }
 
-    IEnumerator LoadR()
+    IEnumerator LoadAds()
     {
         yield return new WaitForSeconds(0.3f);
         UM_AdManager.LoadInterstitialAd();
